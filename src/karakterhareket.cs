@@ -1,0 +1,76 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class karakterhareket : MonoBehaviour
+{
+    public float hiz=1f;
+    Rigidbody rb;
+    // puan
+ public int puan;
+    bool yukari, asagi,sol,sag;
+   
+    
+    // Start is called before the first frame update
+    void Start()
+    {
+        rb = GetComponent<Rigidbody>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {  
+       
+      
+
+        // Keys are read in Update and held in flags, so a press that falls between physics steps
+        // still reaches FixedUpdate.
+        if (Input.GetKey(KeyCode.UpArrow))
+               yukari=true;
+        if (Input.GetKey(KeyCode.DownArrow))
+              asagi=true;
+        if (Input.GetKey(KeyCode.LeftArrow))
+                sol = true;
+        if (Input.GetKey(KeyCode.RightArrow))
+                sag = true;
+        if(Input.GetKey(KeyCode.Escape))
+        SceneManager.LoadScene("baslangic");
+    }
+    void FixedUpdate(){
+        // Each flag gives one AddForce per physics step and is then cleared, so holding a key
+        // pushes steadily.
+        if(yukari){
+            rb.AddForce(0,0,hiz);    // x,z
+            yukari=false;
+        }
+        if(asagi){
+            rb.AddForce(0,0,-hiz);
+            asagi=false;
+        }
+        if(sol){
+            rb.AddForce(-hiz,0,0);
+            sol=false;
+        }
+        if(sag){
+            rb.AddForce(hiz,0,0);
+            sag=false;
+        }
+         // This is an exact match, so the move to level2 happens when the 8th pickup is collected.
+         if(puan==8){
+         SceneManager.LoadScene("level2");   
+              }
+    }
+    private void OnCollisionEnter(Collision collision) {
+        if(collision.gameObject.tag=="dusman"){
+            // The character is destroyed first, and the scene load still runs afterwards in this
+            // call.
+            Destroy(this.gameObject);
+            SceneManager.LoadScene("game over");
+        }
+        // Each pickup counts once because it is destroyed as soon as it is hit.
+        if(collision.gameObject.tag=="puan"){
+         Destroy(collision.gameObject);
+        puan=puan+1;
+        
+        }     
+    }
+}
