@@ -35,27 +35,26 @@ public class karakter3 : MonoBehaviour
        
     }
     void FixedUpdate(){
-        // Each flag gives one AddForce per physics step and is then cleared, so holding a key
-        // pushes steadily.
-        if(yukari){
+        // A set flag or a held key gives one AddForce per physics step and the flag is then
+        // cleared, so holding a key pushes steadily at any frame rate.
+        if(yukari || Input.GetKey(KeyCode.UpArrow)){
             rb.AddForce(0,0,hiz);    // x,z
             yukari=false;
         }
-        if(asagi){
+        if(asagi || Input.GetKey(KeyCode.DownArrow)){
             rb.AddForce(0,0,-hiz);
             asagi=false;
         }
-        if(sol){
+        if(sol || Input.GetKey(KeyCode.LeftArrow)){
             rb.AddForce(-hiz,0,0);
             sol=false;
         }
-        if(sag){
+        if(sag || Input.GetKey(KeyCode.RightArrow)){
             rb.AddForce(hiz,0,0);
             sag=false;
         }
-        // This is an exact match, so the move to the final scene happens when the 25th pickup is
-        // collected.
-        if(puan == 25){
+        // The move to the final scene happens once 25 pickups are collected.
+        if(puan >= 25){
          SceneManager.LoadScene("final");   
               }
         if(Input.GetKey(KeyCode.Escape))

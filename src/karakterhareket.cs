@@ -36,26 +36,26 @@ public class karakterhareket : MonoBehaviour
         SceneManager.LoadScene("baslangic");
     }
     void FixedUpdate(){
-        // Each flag gives one AddForce per physics step and is then cleared, so holding a key
-        // pushes steadily.
-        if(yukari){
+        // A set flag or a held key gives one AddForce per physics step and the flag is then
+        // cleared, so holding a key pushes steadily at any frame rate.
+        if(yukari || Input.GetKey(KeyCode.UpArrow)){
             rb.AddForce(0,0,hiz);    // x,z
             yukari=false;
         }
-        if(asagi){
+        if(asagi || Input.GetKey(KeyCode.DownArrow)){
             rb.AddForce(0,0,-hiz);
             asagi=false;
         }
-        if(sol){
+        if(sol || Input.GetKey(KeyCode.LeftArrow)){
             rb.AddForce(-hiz,0,0);
             sol=false;
         }
-        if(sag){
+        if(sag || Input.GetKey(KeyCode.RightArrow)){
             rb.AddForce(hiz,0,0);
             sag=false;
         }
-         // This is an exact match, so the move to level2 happens when the 8th pickup is collected.
-         if(puan==8){
+         // The move to level2 happens once 8 pickups are collected.
+         if(puan>=8){
          SceneManager.LoadScene("level2");   
               }
     }

@@ -46,6 +46,11 @@ public class GameTests
             Program.Frame("");
             Assert.Equal((new Vector3(x, 0, z) * 0.002f).ToString(), Program.Find<Rigidbody>().transform.position.ToString());
             Assert.Equal((new Vector3(x, 0, z) * 0.0012f).ToString(), Program.Find<NavMeshAgent>().destination.ToString());
+
+            Program.Load(level);
+            Program.Frame(key);
+            Program.Find<Rigidbody>().gameObject.SendMessage("FixedUpdate");
+            Assert.Equal((new Vector3(x, 0, z) * 0.04f).ToString(), Program.Find<Rigidbody>().velocity.ToString());
         }
     }
 
